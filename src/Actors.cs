@@ -142,6 +142,7 @@ namespace ActorFileCreation
         {
             name = vName;
             entity = vName;
+            team = TeamType.none;
         }
 
         //copies the content of one Actor into another
@@ -225,7 +226,7 @@ namespace ActorFileCreation
             }
 
             // Team is left out when it is none. On reload the attribute is missing and team stays
-            // at its enum default, friend, not none.
+            // none, as a new Actor starts.
             if (!string.IsNullOrEmpty(team.ToString()) && team != TeamType.none)
             {
                 node.SetAttribute("team", team.ToString());

@@ -122,6 +122,17 @@ namespace ActorFileCreation.Tests
         }
 
         [Fact]
+        public void SaveKeepsTeamNone()
+        {
+            ActorList list = new ActorList();
+            list.MakeDefault();
+            list.Clear();
+            list.AddNode("HealthPowerUp3");
+
+            Assert.Equal(TeamType.none, Read(Save(list[0])).actor.team);
+        }
+
+        [Fact]
         public void OpenActorsErrorPaths()
         {
             Assert.Throws<ArgumentException>(() => Read(Element("<actor name='a' type='Boulder'/>")));
