@@ -111,8 +111,9 @@ namespace ActorFileCreation.Tests
             Assert.Equal("RivalMarble2 CompetitorMarble rival RivalMarble2 false 8", string.Join(" ", rival.GetAttribute("name"),
                 rival.GetAttribute("type"), rival.GetAttribute("team"), rival.GetAttribute("entity"), rival.GetAttribute("focus"), rival.GetAttribute("maxSpeed")));
             Assert.False(((XmlElement)rival.SelectSingleNode("body")).HasAttribute("static"));
-            Assert.Null(Save(list[1]).SelectSingleNode("behavior"));
-            Assert.False(Save(list[1]).HasAttribute("maxSpeed"));
+            XmlElement marble = Save(list[1]);
+            Assert.Null(marble.SelectSingleNode("behavior"));
+            Assert.False(marble.HasAttribute("maxSpeed"));
 
             foreach (ActorNode saved in list)
             {
