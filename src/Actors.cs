@@ -48,9 +48,8 @@ namespace ActorFileCreation
         {
             actor.CreateActor(node);
 
-            // A cast in the foreach throws InvalidCastException on a comment or whitespace child,
-            // because those are XmlNodes but not XmlElements.
-            foreach (XmlElement child_node in node.ChildNodes)
+            // Only element children are read, so a comment inside an actor is skipped.
+            foreach (XmlElement child_node in node.SelectNodes("*"))
             {
                 switch (child_node.Name)
                 {

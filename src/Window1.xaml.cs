@@ -55,7 +55,7 @@ namespace ActorFileCreation
 
         //boolean describing how the entry is built from a ".level" or ".actors" file
         public static readonly DependencyProperty IsDefaultProperty = DependencyProperty.Register("IsDefault",
-            typeof(bool), typeof(ViewModel), new UIPropertyMetadata(true));
+            typeof(bool), typeof(ViewModel), new UIPropertyMetadata(false));
 
         public bool IsDefault
         {
@@ -103,6 +103,8 @@ namespace ActorFileCreation
                         // The list shows the templates first. Next later replaces them with
                         // entries built from those same templates.
                         MyActorList.MakeDefault();
+                        // Next is enabled only once a level has loaded.
+                        IsDefault = true;
                     }
                     else if (dialog.FileName.EndsWith(".actors"))
                     {
@@ -123,6 +125,8 @@ namespace ActorFileCreation
             }
             catch (Exception exd)
             {
+                // An actors file that fails to load must not be saved over.
+                IsNotDefault = false;
                 System.Console.WriteLine(exd.Message);
             }
         }
