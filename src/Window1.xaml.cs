@@ -114,20 +114,20 @@ namespace ActorFileCreation
 
                         filename = dialog.FileName;
                         entry = xmlDoc.GetElementsByTagName("actor");
-                        foreach (XmlElement name in entry)
+                        foreach (XmlElement element in entry)
                         {
-                            MyActorList.AddNode(name);
+                            MyActorList.AddNode(element);
                         }
                     }
                     else
                         throw new Exception("Unknown file type");
                 }
             }
-            catch (Exception exd)
+            catch (Exception ex)
             {
                 // An actors file that fails to load must not be saved over.
                 IsNotDefault = false;
-                System.Console.WriteLine(exd.Message);
+                System.Console.WriteLine(ex.Message);
             }
         }
 
