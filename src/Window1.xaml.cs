@@ -142,11 +142,9 @@ namespace ActorFileCreation
 
             foreach (XmlNode element in entry)
             {
-                string name = "";
-
                 // Every level entity must have a name attribute, or GetNamedItem returns null and
                 // this throws.
-                name = element.Attributes.GetNamedItem("name").InnerText;
+                string name = element.Attributes.GetNamedItem("name").InnerText;
                 MyActorList.AddNode(name);
             }
         }
